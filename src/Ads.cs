@@ -49,6 +49,7 @@ public class Ads : MonoBehaviour
         {
             Debug.Log("ShowReward");
             rewardBasedVideo.Show();
+            RequestRewardedVideo();
         }
         else
         {
@@ -63,6 +64,7 @@ public class Ads : MonoBehaviour
         {
             Debug.Log("ShowInterstitial");
             interstitial.Show();
+            RequestVideo();
         }
         else
         {
