@@ -86,9 +86,8 @@ public class SwordName : MonoBehaviour
   }
 
   /// <summary>
-  /// Writes the default part names into BaseSave and shows them, but leaves the cached parts
-  /// untouched; the next SetName takes its other two parts from those cached fields, not from the
-  /// defaults.
+  /// Writes the default part names into BaseSave, shows them and caches them, so the next SetName
+  /// takes its other two parts from the defaults.
   /// </summary>
   public void SetBaseName()
   {
@@ -119,5 +118,8 @@ public class SwordName : MonoBehaviour
       name.Append(BaseSave.GetBladeName());
       _text.text = name.ToString();
     }
+    _namePart1 = BaseSave.GetHandleName();
+    _namePart2 = BaseSave.GetGuardName();
+    _namePart3 = BaseSave.GetBladeName();
   }
 }
