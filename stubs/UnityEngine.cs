@@ -173,7 +173,7 @@ namespace UnityEngine
 
     private static List<MonoBehaviour> Behaviours()
     {
-      return objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+      return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
     }
 
     internal static void Call(MonoBehaviour behaviour, string name)
