@@ -130,6 +130,10 @@ public class JobTests : GameTest
     Assert.Equal(1, Count("RewardBasedVideoAd shown"));
     Tap("InfoMenu", "RateNo");
     Assert.Contains("Your sword is perfectly balanced", Tap("Info"));
+    Tap("InfoMenu", "Menu", "Start", "NewGameYes");
+    Answer(Times(9, "Neutral"));
+    Tap("GameOverInfo");
+    Assert.Equal(2, Count("RewardBasedVideoAd shown"));
   }
 
   [Fact]
