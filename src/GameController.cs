@@ -426,14 +426,14 @@ public class GameController : MonoBehaviour
 
   public void InfoToMainMenu_Click()
   {
-    // The rate popup is offered only once and only after a finished run; the flag is set right
-    // after either way, so closing info before game over also uses up the chance.
+    // The rate popup is offered only once and only after a finished run; the flag is set when it
+    // is shown.
     if (!BaseSave.GetRateUsState() && BaseSave.GetGameOverState())
     {
       RateUsPopup.Show();
+      BaseSave.SetRateUsState();
     }
 
-    BaseSave.SetRateUsState();
     Fade.Show(UiController.ShowMain);
   }
 
