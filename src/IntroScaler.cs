@@ -15,14 +15,14 @@ public class IntroScaler : MonoBehaviour {
 	void Awake ()
 	{
 	  // The tolerance absorbs float error and near-exact resolutions; 768x1024 gives exactly 0.75.
-	  if (Math.Abs(((float) Screen.width / (float) Screen.height) - 0.75f) < 0.002f)
+	  if (Math.Abs(((float) Screen.width / Screen.height) - 0.75f) < 0.002f)
 	  {
 	    Debug.Log("3/4");
 	    Screen10x16.SetActive(false);
 	    Screen9x16.SetActive(false);
 	    Screen3x4.SetActive(true);
 	  }
-	  else if (Math.Abs(((float)Screen.width / (float)Screen.height) - 0.625f) < 0.002f)
+	  else if (Math.Abs(((float)Screen.width / Screen.height) - 0.625f) < 0.002f)
 	  {
 	    Debug.Log("10/16");
 	    Screen10x16.SetActive(true);
