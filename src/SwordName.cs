@@ -25,23 +25,23 @@ public class SwordName : MonoBehaviour
     if (Application.systemLanguage == SystemLanguage.Russian)
     {
       var name = new StringBuilder();
-      name.Append(this._namePart1);
+      name.Append(_namePart1);
       name.Append(" ");
-      name.Append(this._namePart2);
+      name.Append(_namePart2);
       name.Append(" ");
-      name.Append(this._namePart3);
-      this._text.text = name.ToString();
+      name.Append(_namePart3);
+      _text.text = name.ToString();
 
     }
     else
     {
       var name = new StringBuilder();
-      name.Append(this._namePart1);
+      name.Append(_namePart1);
       name.Append(" ");
-      name.Append(this._namePart2);
+      name.Append(_namePart2);
       name.Append(" of ");
-      name.Append(this._namePart3);
-      this._text.text = name.ToString();
+      name.Append(_namePart3);
+      _text.text = name.ToString();
     }
   }
 
