@@ -11,12 +11,11 @@ public class LocilizeImage : MonoBehaviour
 	void Start ()
 	{
 	  _image = GetComponent<Image>();
-    // Despite its name, SetText swaps the sprite; like LocalizeText it needs Start to have run
-    // first.
-    SetText(RussianImage, EnglishImage);
+    // Like LocalizeText, SetImage needs Start to have run first.
+    SetImage(RussianImage, EnglishImage);
   }
 	
-  public void SetText(Sprite rus, Sprite eng)
+  public void SetImage(Sprite rus, Sprite eng)
   {
     if (Application.systemLanguage == SystemLanguage.Russian)
     {
