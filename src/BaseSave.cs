@@ -16,7 +16,7 @@ public class BaseSave : MonoBehaviour
         PlayerPrefs.SetInt("Intro",0);
         return false;
     }
-    public static void SetIntoStatePlayed()
+    public static void SetIntroStatePlayed()
     {
         PlayerPrefs.SetInt("Intro",1);
     }

@@ -413,7 +413,7 @@ public class GameController : MonoBehaviour
   {
     // Persisting the intro flag here makes later launches go straight to the start menu from
     // Start.
-    BaseSave.SetIntoStatePlayed();
+    BaseSave.SetIntroStatePlayed();
     Sound.PlayClick();
     Fade.Show(UiController.ShowStartMenu);
     Ads.ShowBanner();

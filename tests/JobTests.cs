@@ -15,7 +15,7 @@ public class JobTests : GameTest
     Assert.Contains("[Continue] Continue", intro);
     Assert.Equal(0, Count("Banner ad shown"));
 
-    BaseSave.SetIntoStatePlayed();
+    BaseSave.SetIntroStatePlayed();
     var menu = Restart();
     Assert.StartsWith("== StartMenu", menu);
     Assert.Contains("<Logo en>", menu);
